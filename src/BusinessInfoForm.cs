@@ -90,7 +90,7 @@ namespace Com.Velvirio.BillingAssistant
 
                 long id = GlobalId.GenerateLongId();
                 // 修改device信息
-                MyDbOperator.WriteToDB("DeviceInfo", "State='1' and RegDate = '" + DateTime.Now.ToString() + "'", "DeviceId='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(UName ?? "") + "'");
+                MyDbOperator.WriteToDB("DeviceInfo", "State='1', RegDate = '" + DateTime.Now.ToString() + "'", "DeviceId='" + MySql.Data.MySqlClient.MySqlHelper.EscapeString(UName ?? "") + "'");
                 // 向平台注册企业信息
                 MyDbOperator.WriteToDB("enterprise_info", new string[] { "CId", "BName", "BTax" }, new object[] { id, tbBName.Text.Trim(), tbBTax.Text.Trim() });
                 MyDbOperator.WriteToDB("client_user",
