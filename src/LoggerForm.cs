@@ -293,6 +293,7 @@ namespace Com.Velvirio.BillingAssistant
             this.tbContent.Alignment = ToolStripItemAlignment.Right;
             this.tbContent.Name = "tbContent";
             this.tbContent.Size = new Size(100, 30);
+            this.tbContent.TextBox.MinimumSize = new Size(100, 0);
             // 
             // toolStripLabel16
             // 
@@ -300,7 +301,7 @@ namespace Com.Velvirio.BillingAssistant
             this.toolStripLabel16.ForeColor = Color.FromArgb(60, 84, 120);
             this.toolStripLabel16.Name = "toolStripLabel16";
             this.toolStripLabel16.Size = new Size(44, 27);
-            this.toolStripLabel16.Text = "模块：";
+            this.toolStripLabel16.Text = "内容：";
             // 
             // cbKey
             // 

@@ -88,6 +88,10 @@ namespace Com.Velvirio.BillingAssistant.Common
                 if (condition.Length > 0 && !element.GetAttribute("Content").Contains(condition))
                     continue;
 
+                DateTime time = DateTime.Parse(element.GetAttribute("Time"));
+                if (time < starttime || time > endtime)
+                    continue;
+
                 logger.Type = element.GetAttribute("Type").ToString();
                 logger.DateTime = element.GetAttribute("Time").ToString();
                 logger.Content = element.GetAttribute("Content").ToString();
@@ -108,12 +112,7 @@ namespace Com.Velvirio.BillingAssistant.Common
             string currentTime = DateTime.Now.ToString("yyyyMMdd");
 
             string filePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", "log_" + currentTime + ".xml");
-            // 如果该文件已经创建，则备份
-            if (File.Exists(filePath))
-            {
-                File.Copy(filePath, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log_bk.xml"), true);
-            }
-            else
+            if (!File.Exists(filePath))
             {
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log_model.xml"), filePath);
             }
@@ -124,6 +123,8 @@ namespace Com.Velvirio.BillingAssistant.Common
             try
             {
                 doc.Load(filePath);
+                // 文件完好时才备份，损坏时用备份恢复
+                File.Copy(filePath, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log_bk.xml"), true);
             }
             catch (Exception)
             {
