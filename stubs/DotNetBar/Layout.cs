@@ -38,7 +38,10 @@ namespace DevComponents.DotNetBar.Layout
         public int Width { get; set; }
         public eLayoutSizeType WidthType { get; set; }
 
-        internal Rectangle Bounds;
+        /// <summary>
+        /// The item's area inside its Padding, where its label and its Control stand.
+        /// </summary>
+        internal Rectangle Inner;
 
         internal Font LabelFont
         {
@@ -63,9 +66,9 @@ namespace DevComponents.DotNetBar.Layout
                     y += rowHeight;
                     rowHeight = 0;
                 }
-                item.Bounds = new Rectangle(x, y, width, item.Height);
                 Rectangle inner = new Rectangle(x + item.Padding.Left, y + item.Padding.Top,
                     width - item.Padding.Horizontal, item.Height - item.Padding.Vertical);
+                item.Inner = inner;
                 int labelWidth = item.Text.Length > 0 ? TextRenderer.MeasureText(item.Text, item.LabelFont).Width : 0;
                 if (item.Control != null)
                 {
@@ -82,9 +85,7 @@ namespace DevComponents.DotNetBar.Layout
             base.OnPaint(e);
             foreach (LayoutControlItem item in RootGroup.Items)
             {
-                Rectangle label = new Rectangle(item.Bounds.X + item.Padding.Left, item.Bounds.Y + item.Padding.Top,
-                    item.Bounds.Width - item.Padding.Horizontal, item.Bounds.Height - item.Padding.Vertical);
-                TextRenderer.DrawText(e.Graphics, item.Text, item.LabelFont, label, ForeColor,
+                TextRenderer.DrawText(e.Graphics, item.Text, item.LabelFont, item.Inner, ForeColor,
                     TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
             }
         }
