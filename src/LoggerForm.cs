@@ -53,12 +53,12 @@ namespace Com.Velvirio.BillingAssistant
 
         /// <summary>
         /// The 400 leaves room for the two 150-wide columns. A window 1000 wide gives the content
-        /// column 600.
+        /// column 600; a narrower or minimized one keeps the column at its minimum width.
         /// </summary>
         private void LoggerForm_Resize(object sender, EventArgs e)
         {
             //最后一行是补齐 窗口大小 数据自动换行
-            dgv.Columns[2].Width = this.Width - 400;
+            dgv.Columns[2].Width = Math.Max(dgv.Columns[2].MinimumWidth, this.Width - 400);
         }
 
         private void LoggerForm_Load(object sender, EventArgs e)
@@ -90,7 +90,7 @@ namespace Com.Velvirio.BillingAssistant
 
             dgv.Columns[2].HeaderText = "内容";
             // Keep this formula the same as in LoggerForm_Resize.
-            dgv.Columns[2].Width = this.Width - 400;
+            dgv.Columns[2].Width = Math.Max(dgv.Columns[2].MinimumWidth, this.Width - 400);
 
             //动态绑定下拉列表
             cbKey.Items.Add("全部");
@@ -104,7 +104,7 @@ namespace Com.Velvirio.BillingAssistant
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            string key = cbKey.SelectedItem.ToString();
+            string key = cbKey.Text;
             string content = tbContent.Text.Trim();
             loggers.Clear();
             loggers = OperateLogger.ReadLoggerByCondition(key, content,

@@ -18,6 +18,10 @@ public class LoggerTests
     {
         Directory.CreateDirectory(Path.GetDirectoryName(LogPath));
         File.Delete(LogPath);
+        // A search range reaches back past today's file.
+        DateTime yesterday = DateTime.Now.AddDays(-1);
+        File.WriteAllText(Path.Combine(Path.GetDirectoryName(LogPath), "log_" + yesterday.ToString("yyyyMMdd") + ".xml"),
+            "<logger><item Type=\"模块甲\" Time=\"" + yesterday + "\" Content=\"昨天 alpha\" /></logger>");
     }
 
     [Fact]
@@ -33,10 +37,12 @@ public class LoggerTests
         using (LoggerForm form = new LoggerForm())
         {
             form.Show();
+            form.Width = 300; // narrower than the two fixed columns
             Assert.Equal(new[] { "第一条 alpha", "第二条 beta", "第三条 alpha" }, Contents(form));
             Assert.Equal(new object[] { "全部", "模块甲", "模块乙" }, Field<ToolStripComboBox>(form, "cbKey").Items.Cast<object>());
 
-            Assert.Equal(new[] { "第一条 alpha", "第三条 alpha" }, Search(form, "模块甲", ""));
+            Assert.Equal(new[] { "昨天 alpha", "第一条 alpha", "第三条 alpha" }, Search(form, "模块甲", ""));
+            Assert.Empty(Search(form, "无此模块", "")); // typed into the combo, matching no item
             Assert.Equal(new[] { "第二条 beta" }, Search(form, "全部", "beta"));
             Field<ToolStripDateTimePicker>(form, "dtpStart").Value = later;
             Assert.Equal(new[] { "第三条 alpha" }, Search(form, "全部", ""));
@@ -57,7 +63,7 @@ public class LoggerTests
 
     private static string[] Search(LoggerForm form, string key, string content)
     {
-        Field<ToolStripComboBox>(form, "cbKey").SelectedItem = key;
+        Field<ToolStripComboBox>(form, "cbKey").Text = key;
         Field<ToolStripTextBox>(form, "tbContent").Text = content;
         typeof(LoggerForm).GetMethod("btnSearch_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
         return Contents(form);

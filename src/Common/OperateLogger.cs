@@ -23,9 +23,10 @@ namespace Com.Velvirio.BillingAssistant.Common
             XmlDocument doc = new XmlDocument();
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.IgnoreComments = true;
-            XmlReader reader = XmlReader.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", "log_" + currentTime + ".xml"), settings);
-
-            doc.Load(reader);
+            using (XmlReader reader = XmlReader.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", "log_" + currentTime + ".xml"), settings))
+            {
+                doc.Load(reader);
+            }
 
 
             XmlNodeList nodes = doc.SelectSingleNode("logger").ChildNodes;
@@ -50,8 +51,6 @@ namespace Com.Velvirio.BillingAssistant.Common
                 loggers.Add(logger);
             }
 
-            reader.Close();
-
             return loggers;
         }
 
@@ -61,18 +60,23 @@ namespace Com.Velvirio.BillingAssistant.Common
         /// <returns></returns>
         public static List<Logger> ReadLoggerByCondition(string key, string condition, DateTime starttime, DateTime endtime)
         {
-            string currentTime = DateTime.Now.ToString("yyyyMMdd");
-
-            // 读取XML文档
-            XmlDocument doc = new XmlDocument();
+            // 读取时间范围内每天的XML文档
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.IgnoreComments = true;
-            XmlReader reader = XmlReader.Create(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", "log_" + currentTime + ".xml"), settings);
+            List<XmlNode> nodes = new List<XmlNode>();
+            for (DateTime day = starttime.Date; day <= endtime.Date; day = day.AddDays(1))
+            {
+                string filePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log", "log_" + day.ToString("yyyyMMdd") + ".xml");
+                if (!File.Exists(filePath))
+                    continue;
 
-            doc.Load(reader);
-
-
-            XmlNodeList nodes = doc.SelectNodes("//item");
+                XmlDocument doc = new XmlDocument();
+                using (XmlReader reader = XmlReader.Create(filePath, settings))
+                {
+                    doc.Load(reader);
+                }
+                nodes.AddRange(doc.SelectNodes("//item").Cast<XmlNode>());
+            }
 
             List<Logger> loggers = new List<Logger>();
 
@@ -98,8 +102,6 @@ namespace Com.Velvirio.BillingAssistant.Common
 
                 loggers.Add(logger);
             }
-
-            reader.Close();
 
             return loggers;
         }
