@@ -82,11 +82,13 @@ namespace Com.Velvirio.BillingAssistant
                 }
                 if (output.Read())
                 { // 企业信息记录已经存在
+                    output.Close();
                     MessageBox.Show("企业名称为“" + tbBName.Text.Trim() + "”、企业税号为“" + tbBTax.Text.Trim() + "”的企业已存在，请重新输入企业名称和税号！", "企业信息检验", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     OperateLogger.WriteLogger(this.Text, "企业名称为“" + tbBName.Text.Trim() + "”、企业税号为“" + tbBTax.Text.Trim() + "”的企业已存在！");
 
                     return;
                 }
+                output.Close();
 
                 long id = GlobalId.GenerateLongId();
                 // 修改device信息
