@@ -39,9 +39,9 @@ namespace Com.Velvirio.BillingAssistant.Common
 
                 XmlElement element = (XmlElement)node;
 
-                logger.Type = element.GetAttribute("Type").ToString();
-                logger.DateTime = element.GetAttribute("Time").ToString();
-                logger.Content = element.GetAttribute("Content").ToString();
+                logger.Type = element.GetAttribute("Type");
+                logger.DateTime = element.GetAttribute("Time");
+                logger.Content = element.GetAttribute("Content");
 
                 if (!keys.Contains(logger.Type))
                 {
@@ -96,9 +96,9 @@ namespace Com.Velvirio.BillingAssistant.Common
                 if (time < starttime || time > endtime)
                     continue;
 
-                logger.Type = element.GetAttribute("Type").ToString();
-                logger.DateTime = element.GetAttribute("Time").ToString();
-                logger.Content = element.GetAttribute("Content").ToString();
+                logger.Type = element.GetAttribute("Type");
+                logger.DateTime = element.GetAttribute("Time");
+                logger.Content = element.GetAttribute("Content");
 
                 loggers.Add(logger);
             }
