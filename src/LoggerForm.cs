@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Resources;
 using System.Windows.Forms;
 
 namespace Com.Velvirio.BillingAssistant
